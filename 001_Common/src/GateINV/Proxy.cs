@@ -1,0 +1,484 @@
+using System;
+using System.Collections.Generic;
+using W3C.Soap;
+using System.ComponentModel;
+using Microsoft.Ccr.Core;
+using Microsoft.Dss.Core;
+using Microsoft.Dss.Core.Attributes;
+using Microsoft.Dss.ServiceModel.Dssp;
+using Microsoft.Dss.ServiceModel.DsspServiceBase;
+using Microsoft.Dss.Core.DsspHttp;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace Robotics.Gates.Gate_AND.Proxy { 
+	
+	
+[ServicePort()]
+[System.Xml.Serialization.XmlTypeAttribute(IncludeInSchema=false)]
+public class Gate_ANDOperations:PortSet<DsspDefaultLookup, DsspDefaultDrop, HttpGet, @and,Get, Replace, Subscribe>
+{
+    
+    
+    public static implicit operator Port<DsspDefaultLookup>(Gate_ANDOperations portSet)
+    {
+        if ((portSet == null))
+        {
+            return null;
+        }
+        return ((Port<DsspDefaultLookup>)(portSet[typeof(DsspDefaultLookup)]));
+    }
+    
+    public static implicit operator Port<DsspDefaultDrop>(Gate_ANDOperations portSet)
+    {
+        if ((portSet == null))
+        {
+            return null;
+        }
+        return ((Port<DsspDefaultDrop>)(portSet[typeof(DsspDefaultDrop)]));
+    }
+    
+    public static implicit operator Port<HttpGet>(Gate_ANDOperations portSet)
+    {
+        if ((portSet == null))
+        {
+            return null;
+        }
+        return ((Port<HttpGet>)(portSet[typeof(HttpGet)]));
+    }
+    
+    public static implicit operator Port<@and>(Gate_ANDOperations portSet)
+    {
+        if ((portSet == null))
+        {
+            return null;
+        }
+        return ((Port<@and>)(portSet[typeof(@and)]));
+    }
+    
+    public static implicit operator Port<Get>(Gate_ANDOperations portSet)
+    {
+        if ((portSet == null))
+        {
+            return null;
+        }
+        return ((Port<Get>)(portSet[typeof(Get)]));
+    }
+    
+    public static implicit operator Port<Replace>(Gate_ANDOperations portSet)
+    {
+        if ((portSet == null))
+        {
+            return null;
+        }
+        return ((Port<Replace>)(portSet[typeof(Replace)]));
+    }
+    
+    public static implicit operator Port<Subscribe>(Gate_ANDOperations portSet)
+    {
+        if ((portSet == null))
+        {
+            return null;
+        }
+        return ((Port<Subscribe>)(portSet[typeof(Subscribe)]));
+    }
+    
+    public void Post(DsspDefaultLookup item)
+    {
+        this.PostUnknownType(item);
+    }
+    
+    public void Post(DsspDefaultDrop item)
+    {
+        this.PostUnknownType(item);
+    }
+    
+    public void Post(HttpGet item)
+    {
+        this.PostUnknownType(item);
+    }
+    
+    public void Post(@and item)
+    {
+        this.PostUnknownType(item);
+    }
+    
+    public void Post(Get item)
+    {
+        this.PostUnknownType(item);
+    }
+    
+    public void Post(Replace item)
+    {
+        this.PostUnknownType(item);
+    }
+    
+    public void Post(Subscribe item)
+    {
+        this.PostUnknownType(item);
+    }
+    
+    public Gate_ANDOperations() : 
+            base(typeof(DsspDefaultLookup), typeof(DsspDefaultDrop), typeof(HttpGet), typeof(@and), typeof(Get), typeof(Replace), typeof(Subscribe))
+    {
+    }
+    
+    public virtual PortSet<LookupResponse, Fault> DsspDefaultLookup()
+    {
+        LookupRequestType body = new LookupRequestType();
+        DsspDefaultLookup op = new DsspDefaultLookup(body);
+        this.Post(op);
+        return op.ResponsePort;
+    }
+    
+    public virtual PortSet<LookupResponse, Fault> DsspDefaultLookup(LookupRequestType body)
+    {
+        DsspDefaultLookup op = new DsspDefaultLookup();
+        op.Body = ((body != null) ? body : new LookupRequestType());
+        this.Post(op);
+        return op.ResponsePort;
+    }
+    
+    public virtual PortSet<DefaultDropResponseType, Fault> DsspDefaultDrop()
+    {
+        DropRequestType body = new DropRequestType();
+        DsspDefaultDrop op = new DsspDefaultDrop(body);
+        this.Post(op);
+        return op.ResponsePort;
+    }
+    
+    public virtual PortSet<DefaultDropResponseType, Fault> DsspDefaultDrop(DropRequestType body)
+    {
+        DsspDefaultDrop op = new DsspDefaultDrop();
+        op.Body = ((body != null) ? body : new DropRequestType());
+        this.Post(op);
+        return op.ResponsePort;
+    }
+    
+    public virtual PortSet<HttpResponseType, Fault> HttpGet()
+    {
+        HttpGetRequestType body = new HttpGetRequestType();
+        HttpGet op = new HttpGet(body);
+        this.Post(op);
+        return op.ResponsePort;
+    }
+    
+    public virtual PortSet<HttpResponseType, Fault> HttpGet(HttpGetRequestType body)
+    {
+        HttpGet op = new HttpGet();
+        op.Body = ((body != null) ? body : new HttpGetRequestType());
+        this.Post(op);
+        return op.ResponsePort;
+    }
+    
+    public virtual DsspResponsePort<andResponse> @and()
+    {
+        andRequest body = new andRequest();
+        @and op = new @and(body);
+        this.Post(op);
+        return op.ResponsePort;
+    }
+    
+    public virtual DsspResponsePort<andResponse> @and(andRequest body)
+    {
+        @and op = new @and();
+        op.Body = ((body != null) ? body : new andRequest());
+        this.Post(op);
+        return op.ResponsePort;
+    }
+    
+    public virtual DsspResponsePort<Gate_ANDState> Get()
+    {
+        GetRequestType body = new GetRequestType();
+        Get op = new Get(body);
+        this.Post(op);
+        return op.ResponsePort;
+    }
+    
+    public virtual DsspResponsePort<Gate_ANDState> Get(GetRequestType body)
+    {
+        Get op = new Get();
+        op.Body = ((body != null) ? body : new GetRequestType());
+        this.Post(op);
+        return op.ResponsePort;
+    }
+    
+    public virtual DsspResponsePort<DefaultReplaceResponseType> Replace()
+    {
+        Gate_ANDState body = new Gate_ANDState();
+        Replace op = new Replace(body);
+        this.Post(op);
+        return op.ResponsePort;
+    }
+    
+    public virtual DsspResponsePort<DefaultReplaceResponseType> Replace(Gate_ANDState body)
+    {
+        Replace op = new Replace();
+        op.Body = ((body != null) ? body : new Gate_ANDState());
+        this.Post(op);
+        return op.ResponsePort;
+    }
+    
+    public virtual DsspResponsePort<SubscribeResponseType> Subscribe(Microsoft.Ccr.Core.IPort notificationPort)
+    {
+        SubscribeRequestType body = new SubscribeRequestType();
+        Subscribe op = new Subscribe();
+        op.Body = ((body != null) ? body : new SubscribeRequestType());
+        op.NotificationPort = notificationPort;
+        this.Post(op);
+        return op.ResponsePort;
+    }
+    
+    public virtual DsspResponsePort<SubscribeResponseType> Subscribe(SubscribeRequestType body, Microsoft.Ccr.Core.IPort notificationPort)
+    {
+        Subscribe op = new Subscribe();
+        op.Body = ((body != null) ? body : new SubscribeRequestType());
+        op.NotificationPort = notificationPort;
+        this.Post(op);
+        return op.ResponsePort;
+    }
+}
+
+[System.Xml.Serialization.XmlTypeAttribute(IncludeInSchema=false)]
+public class @and:Submit<andRequest, DsspResponsePort<andResponse>>
+{
+    
+    public @and() : 
+            base()
+    {
+    }
+    
+    public @and(andRequest body) : 
+            base(body)
+    {
+    }
+    
+    public @and(andRequest body, DsspResponsePort<andResponse> responsePort) : 
+            base(body, responsePort)
+    {
+    }
+}
+
+[Description("Retrieves the current state of the service")]
+[System.Xml.Serialization.XmlTypeAttribute(IncludeInSchema=false)]
+public class Get:Get<GetRequestType, DsspResponsePort<Gate_ANDState>>
+{
+    
+    public Get() : 
+            base()
+    {
+    }
+    
+    public Get(GetRequestType body) : 
+            base(body)
+    {
+    }
+    
+    public Get(GetRequestType body, DsspResponsePort<Gate_ANDState> responsePort) : 
+            base(body, responsePort)
+    {
+    }
+}
+
+[Description("Sets the current state of the service.\nThis is raised as an event whenever the state changes.")]
+[System.Xml.Serialization.XmlTypeAttribute(IncludeInSchema=false)]
+public class Replace:Replace<Gate_ANDState, DsspResponsePort<DefaultReplaceResponseType>>
+{
+    
+    public Replace() : 
+            base()
+    {
+    }
+    
+    public Replace(Gate_ANDState body) : 
+            base(body)
+    {
+    }
+    
+    public Replace(Gate_ANDState body, DsspResponsePort<DefaultReplaceResponseType> responsePort) : 
+            base(body, responsePort)
+    {
+    }
+}
+
+[System.Xml.Serialization.XmlTypeAttribute(IncludeInSchema=false)]
+public class Subscribe:Subscribe<SubscribeRequestType, DsspResponsePort<SubscribeResponseType>>
+{
+    
+    public Subscribe() : 
+            base()
+    {
+    }
+    
+    public Subscribe(SubscribeRequestType body) : 
+            base(body)
+    {
+    }
+    
+    public Subscribe(SubscribeRequestType body, DsspResponsePort<SubscribeResponseType> responsePort) : 
+            base(body, responsePort)
+    {
+    }
+}
+}
+
+namespace Robotics.Gates.Gate_Inverter.Proxy { 
+
+[System.Xml.Serialization.XmlTypeAttribute(IncludeInSchema=false)]
+public sealed class Contract
+{
+    
+    public const string Identifier = "http://schemas.tempuri.org/2007/10/gates/gate_inverter.html";
+
+    public static System.Collections.Generic.List<Microsoft.Dss.Services.ContractModel.ServiceSummary> ServiceModel()
+    {
+        Microsoft.Dss.Services.ContractManager.ServiceSummaryLoader serviceSummaryLoader = new Microsoft.Dss.Services.ContractManager.ServiceSummaryLoader();
+        return serviceSummaryLoader.GetServiceSummaries(typeof(Robotics.Gates.Gate_Inverter.Proxy.Contract).Assembly);
+    }
+    
+    public static DsspResponsePort<CreateResponse> CreateService(Microsoft.Dss.Services.Constructor.ConstructorPort contructorServicePort, params PartnerType[] partners)
+    {
+        DsspResponsePort<CreateResponse> createResponsePort = new DsspResponsePort<CreateResponse>();
+        ServiceInfoType serviceInfo = new ServiceInfoType(Robotics.Gates.Gate_Inverter.Proxy.Contract.Identifier, null);
+        if ((partners != null))
+        {
+            serviceInfo.PartnerList = new List<PartnerType>(partners);
+        }
+        Microsoft.Dss.Services.Constructor.Create createOp = new Microsoft.Dss.Services.Constructor.Create(serviceInfo, createResponsePort);
+        contructorServicePort.Post(createOp);
+        return createResponsePort;
+    }
+    
+    public static DsspResponsePort<CreateResponse> CreateService(Microsoft.Dss.Services.Constructor.ConstructorPort contructorServicePort)
+    {
+        return Robotics.Gates.Gate_Inverter.Proxy.Contract.CreateService(contructorServicePort, ((PartnerType[])(null)));
+    }
+}
+
+[DataContract()]
+[System.Xml.Serialization.XmlRootAttribute("Gate_InverterState", Namespace="http://schemas.tempuri.org/2007/10/gates/gate_inverter.html")]
+public class Gate_InverterState : ICloneable, IDssSerializable
+{
+    
+    public virtual void CopyTo(IDssSerializable target)
+    {
+        Gate_InverterState typedTarget = target as Gate_InverterState;
+        if ((typedTarget == null))
+        {
+            throw new System.ArgumentException("CopyTo({0}) requires type {0}", this.GetType().FullName);
+        }
+    }
+    
+    public virtual object Clone()
+    {
+        return this as object;
+    }
+    
+    public virtual void Serialize(System.IO.BinaryWriter writer)
+    {
+    }
+    
+    public virtual object Deserialize(System.IO.BinaryReader reader)
+    {
+        return this as object;
+    }
+}
+
+[DataContract()]
+[System.Xml.Serialization.XmlRootAttribute("invertRequest", Namespace="http://schemas.tempuri.org/2007/10/gates/gate_inverter.html")]
+public class invertRequest : ICloneable, IDssSerializable
+{
+    
+    private int _input;
+    
+    [DataMember()]
+    public int input
+    {
+        get
+        {
+            return _input;
+        }
+        set
+        {
+            _input = value;
+        }
+    }
+    
+    public virtual void CopyTo(IDssSerializable target)
+    {
+        invertRequest typedTarget = target as invertRequest;
+        if ((typedTarget == null))
+        {
+            throw new System.ArgumentException("CopyTo({0}) requires type {0}", this.GetType().FullName);
+        }
+        typedTarget.input = this.input;
+    }
+    
+    public virtual object Clone()
+    {
+        invertRequest cloneTarget = new invertRequest();
+        cloneTarget.input = this.input;
+        return cloneTarget;
+    }
+    
+    public virtual void Serialize(System.IO.BinaryWriter writer)
+    {
+        writer.Write(this.input);
+    }
+    
+    public virtual object Deserialize(System.IO.BinaryReader reader)
+    {
+        this.input = reader.ReadInt32();
+        return this;
+    }
+}
+
+[DataContract()]
+[System.Xml.Serialization.XmlRootAttribute("invertResponse", Namespace="http://schemas.tempuri.org/2007/10/gates/gate_inverter.html")]
+public class invertResponse : ICloneable, IDssSerializable
+{
+    
+    private int _result;
+    
+    [DataMember()]
+    public int result
+    {
+        get
+        {
+            return _result;
+        }
+        set
+        {
+            _result = value;
+        }
+    }
+    
+    public virtual void CopyTo(IDssSerializable target)
+    {
+        invertResponse typedTarget = target as invertResponse;
+        if ((typedTarget == null))
+        {
+            throw new System.ArgumentException("CopyTo({0}) requires type {0}", this.GetType().FullName);
+        }
+        typedTarget.result = this.result;
+    }
+    
+    public virtual object Clone()
+    {
+        invertResponse cloneTarget = new invertResponse();
+        cloneTarget.result = this.result;
+        return cloneTarget;
+    }
+    
+    public virtual void Serialize(System.IO.BinaryWriter writer)
+    {
+        writer.Write(this.result);
+    }
+    
+    public virtual object Deserialize(System.IO.BinaryReader reader)
+    {
+        this.result = reader.ReadInt32();
+        return this;
+    }
+}
+}
