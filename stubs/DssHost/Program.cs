@@ -9,13 +9,15 @@ using W3C.Soap;
 using Dss;
 using and = Robotics.Gates.Gate_AND.Proxy;
 using or = Robotics.Gates.Gate_OR.Proxy;
+using xor = Robotics.Gates.Gate_XOR.Proxy;
 using inv = Robotics.Gates.Gate_Inverter.Proxy;
+using diagram = Robotics.Gates.Diagram.Proxy;
 
 namespace DssHost
 {
     public static class Program
     {
-        private const string Usage = "usage: DssHost and A B | or A B | invert A   (each input 0 or 1)";
+        private const string Usage = "usage: DssHost and A B | or A B | xor A B | invert A | action   (each input 0 or 1)";
 
         private static Node _node;
 
@@ -50,6 +52,15 @@ namespace DssHost
                 return Bind(or.Contract.CreateService(_node.ConstructorPort), port)
                     ?? Print(port.or(request), delegate(or.orResponse response) { return response.result; });
             }
+            if (gate == "xor" && inputs.Length == 2)
+            {
+                xor.Gate_XOROperations port = new xor.Gate_XOROperations();
+                xor.xorRequest request = new xor.xorRequest();
+                request.first = inputs[0];
+                request.second = inputs[1];
+                return Bind(xor.Contract.CreateService(_node.ConstructorPort), port)
+                    ?? Print(port.xor(request), delegate(xor.xorResponse response) { return response.result; });
+            }
             if (gate == "invert" && inputs.Length == 1)
             {
                 inv.Gate_InverterOperations port = new inv.Gate_InverterOperations();
@@ -57,6 +68,12 @@ namespace DssHost
                 request.input = inputs[0];
                 return Bind(inv.Contract.CreateService(_node.ConstructorPort), port)
                     ?? Print(port.invert(request), delegate(inv.invertResponse response) { return response.result; });
+            }
+            if (gate == "action" && inputs.Length == 0)
+            {
+                diagram.DiagramOperations port = new diagram.DiagramOperations();
+                return Bind(diagram.Contract.CreateService(_node.ConstructorPort), port)
+                    ?? Print(port.Action(), delegate(diagram.ActionResponse response) { return "The Diagram answered Action"; });
             }
             return PrintUsage();
         }

@@ -2,6 +2,7 @@ using Dss;
 using Xunit;
 using and = Robotics.Gates.Gate_AND.Proxy;
 using or = Robotics.Gates.Gate_OR.Proxy;
+using xor = Robotics.Gates.Gate_XOR.Proxy;
 using inv = Robotics.Gates.Gate_Inverter.Proxy;
 
 namespace Gates.Tests
@@ -35,6 +36,21 @@ namespace Gates.Tests
                 request.first = table[row, 0];
                 request.second = table[row, 1];
                 Assert.Equal(table[row, 2], Host.Answer(node, port.or(request)).result);
+            }
+        }
+
+        [Fact]
+        public void XorAnswersOneWhenTheInputsDiffer()
+        {
+            Node node = Host.StartNode();
+            xor.Gate_XOROperations port = Host.Bind(node, xor.Contract.CreateService(node.ConstructorPort), new xor.Gate_XOROperations());
+            int[,] table = { { 0, 0, 0 }, { 0, 1, 1 }, { 1, 0, 1 }, { 1, 1, 0 } };
+            for (int row = 0; row < 4; row++)
+            {
+                xor.xorRequest request = new xor.xorRequest();
+                request.first = table[row, 0];
+                request.second = table[row, 1];
+                Assert.Equal(table[row, 2], Host.Answer(node, port.xor(request)).result);
             }
         }
 

@@ -7,6 +7,7 @@ using Xunit;
 using and = Robotics.Gates.Gate_AND.Proxy;
 using or = Robotics.Gates.Gate_OR.Proxy;
 using inv = Robotics.Gates.Gate_Inverter.Proxy;
+using diagram = Robotics.Gates.Diagram.Proxy;
 
 namespace Gates.Tests
 {
@@ -41,6 +42,22 @@ namespace Gates.Tests
 
             Host.Answer(node, port.Replace(new inv.Gate_InverterState()));
             Assert.IsType<inv.Gate_InverterState>(Host.Next(node, replaced).Body);
+        }
+
+        [Fact]
+        public void DiagramAnswersActionAndOffersItsState()
+        {
+            Node node = Host.StartNode();
+            diagram.DiagramOperations port = Host.Bind(node, diagram.Contract.CreateService(node.ConstructorPort), new diagram.DiagramOperations());
+            Assert.IsType<diagram.ActionResponse>(Host.Answer(node, port.Action()));
+            Assert.IsType<diagram.DiagramState>(Host.Answer(node, port.Get()));
+
+            diagram.DiagramOperations notifications = new diagram.DiagramOperations();
+            Host.Answer(node, port.Subscribe(notifications));
+            Port<diagram.Replace> replaced = notifications;
+            Assert.IsType<diagram.DiagramState>(Host.Next(node, replaced).Body);
+            Host.Answer(node, port.Replace());
+            Assert.IsType<diagram.DiagramState>(Host.Next(node, replaced).Body);
         }
 
         [Fact]
