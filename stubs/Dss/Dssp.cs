@@ -138,8 +138,7 @@ namespace Microsoft.Dss.ServiceModel.Dssp
 {
     public enum PartnerCreationPolicy
     {
-        CreateAlways,
-        UseExistingOrCreate
+        CreateAlways
     }
 
     /// <summary>

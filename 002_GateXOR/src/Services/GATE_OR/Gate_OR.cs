@@ -91,7 +91,7 @@ namespace Robotics.Gates.Gate_OR
         [ServicePort("/Gates/Gate_OR", AllowMultipleInstances=false)]
         private Gate_OROperations _mainPort = new Gate_OROperations();
         
-        [Partner("SubMgr", Contract = submgr.Contract.Identifier, CreationPolicy = PartnerCreationPolicy.UseExistingOrCreate)]
+        [Partner("SubMgr", Contract = submgr.Contract.Identifier, CreationPolicy = PartnerCreationPolicy.CreateAlways)]
         private submgr.SubscriptionManagerPort _subMgr = new submgr.SubscriptionManagerPort();
 
         public Gate_ORService(DsspServiceCreationPort creationPort) : base(creationPort)
