@@ -13,7 +13,7 @@ using submgr = Microsoft.Dss.Services.SubscriptionManager;
 
 namespace Robotics.Gates.Gate_AND
 {
-    [Contract("http://schemas.tempuri.org/2007/10/gates/gate_and.html")]
+    [Contract(Contract.Identifier)]
     [DisplayName("GatesGate_AND")]
     [Description("A user defined activity.")]
     public class Gate_ANDService : DsspServiceBase

@@ -15,7 +15,7 @@ using Robotics.Gates.Gate_Inverter;
 
 namespace Robotics.Gates.Gate_Inverter
 {
-    [Contract("http://schemas.tempuri.org/2007/10/gates/gate_inverter.html")]
+    [Contract(Contract.Identifier)]
     [DisplayName("GatesGate_Inverter")]
     [Description("A user defined activity.")]
     public class Gate_InverterService : DsspServiceBase

@@ -81,7 +81,7 @@ namespace Robotics.Gates.Gate_OR
 
     [Description("A user defined activity.")]
     [DisplayName("GatesGate_OR")]
-    [Contract("http://schemas.tempuri.org/2007/10/gates/gate_or.html")]    
+    [Contract(Contract.Identifier)]
     public class Gate_ORService : DsspServiceBase
     {        
         
