@@ -3,7 +3,7 @@ using Microsoft.Dss.Core.DsspHttp;
 using Microsoft.Dss.Serializer;
 using Microsoft.Dss.ServiceModel.Dssp;
 using Microsoft.Dss.ServiceModel.DsspServiceBase;
-using submmgr = Microsoft.Dss.Services.SubscriptionManager;
+using submgr = Microsoft.Dss.Services.SubscriptionManager;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -11,7 +11,6 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 using W3C.Soap;
 using Microsoft.Dss.Core.Attributes;
-using Robotics.Gates.Gate_Inverter;
 
 namespace Robotics.Gates.Gate_Inverter
 {
@@ -25,8 +24,8 @@ namespace Robotics.Gates.Gate_Inverter
 
         [ServicePort("/Gates/Gate_Inverter", AllowMultipleInstances=false)]
         private Gate_InverterOperations _mainPort = new Gate_InverterOperations();
-        [Partner("SubMgr", Contract = submmgr.Contract.Identifier, CreationPolicy = PartnerCreationPolicy.CreateAlways)]
-        private submmgr.SubscriptionManagerPort _subMgr = new submmgr.SubscriptionManagerPort();
+        [Partner("SubMgr", Contract = submgr.Contract.Identifier, CreationPolicy = PartnerCreationPolicy.CreateAlways)]
+        private submgr.SubscriptionManagerPort _subMgr = new submgr.SubscriptionManagerPort();
 
         public Gate_InverterService(DsspServiceCreationPort creationPort) : 
                 base(creationPort)
