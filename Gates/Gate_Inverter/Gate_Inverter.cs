@@ -1,6 +1,5 @@
 using Microsoft.Ccr.Core;
 using Microsoft.Dss.Core.DsspHttp;
-using Microsoft.Dss.Serializer;
 using Microsoft.Dss.ServiceModel.Dssp;
 using Microsoft.Dss.ServiceModel.DsspServiceBase;
 using submgr = Microsoft.Dss.Services.SubscriptionManager;

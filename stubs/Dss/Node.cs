@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Reflection;
 using Microsoft.Ccr.Core;
 using Microsoft.Dss.Core.Attributes;
-using Microsoft.Dss.Serializer;
 using Microsoft.Dss.ServiceModel.Dssp;
 using Microsoft.Dss.ServiceModel.DsspServiceBase;
 using Microsoft.Dss.Services.Constructor;
@@ -151,10 +150,7 @@ namespace Dss
             }
         }
     }
-}
 
-namespace Microsoft.Dss.Serializer
-{
     /// <summary>
     /// Carries a value between a proxy's types and its service's: types of the same name, with the
     /// [DataMember] properties copied, and an operation's body translated likewise
