@@ -154,31 +154,31 @@ namespace Robotics.Gates.Gate_AND
             {
                 // 1. count the number of completed branches (+0 or +1)
                 // 2. count the number of blocked join branches (+n)
-                int x = 0;
+                int pending = 0;
                 foreach (Port<Object>[] ports in _joins)
                 {
-                    Boolean block = true;
-                    int y = 0;
+                    Boolean allFilled = true;
+                    int items = 0;
                     foreach (Port<Object> port in ports)
                     {
                         if (port.ItemCount > 0)
                         {
-                            y += port.ItemCount;
+                            items += port.ItemCount;
                         }
                         else
                         {
-                            block = false;
+                            allFilled = false;
                         }
                     }
 
-                    if (!block)
+                    if (!allFilled)
                     {
-                        x += y;
+                        pending += items;
                     }
                 }
 
                 // decrement branches, and test whether there's any blocked joins.
-                if (Interlocked.Decrement(ref _count) <= x)
+                if (Interlocked.Decrement(ref _count) <= pending)
                 {
                     _shutdown.Post(EmptyValue.SharedInstance);
                     _complete.Post(EmptyValue.SharedInstance);

@@ -142,7 +142,7 @@ namespace Robotics.Gates.Gate_Inverter
             int extra = 0;
             foreach (Port<object>[] join in _joins)
             {
-                bool check = true;
+                bool allFilled = true;
                 int found = 0;
                 foreach (Port<object> port in join)
                 {
@@ -152,10 +152,10 @@ namespace Robotics.Gates.Gate_Inverter
                     }
                     else
                     {
-                        check = false;
+                        allFilled = false;
                     }
                 }
-                if (!check)
+                if (!allFilled)
                 {
                     extra += found;
                 }

@@ -149,8 +149,8 @@ namespace Robotics.Gates.Gate_OR
         [ServiceHandler(ServiceHandlerBehavior.Concurrent)]
         public virtual IEnumerator<ITask> orHandler(or message)
         {
-        	OrMessageHandler h = new OrMessageHandler(this, Environment.TaskQueue);
-        	return h.RunHandler(message.Body, message.ResponsePort);
+            OrMessageHandler handler = new OrMessageHandler(this, Environment.TaskQueue);
+            return handler.RunHandler(message.Body, message.ResponsePort);
         }
         
         private class HandlerBase : CcrServiceBase
