@@ -214,7 +214,7 @@ namespace Robotics.Gates.Gate_AND
 
             protected void FaultHandler(W3C.Soap.Fault fault, String msg)
             {
-                _service.LogError((XmlQualifiedName)null, msg, fault);
+                _service.LogError(null, msg, fault);
             }
 
             protected static String Stringize(Object obj)
@@ -351,7 +351,7 @@ namespace Robotics.Gates.Gate_AND
                 {
                     return new andResponse
                     {
-                                                result             = join.result,
+                        result = join.result,
                     };
                 }
             }

@@ -36,14 +36,14 @@ namespace Robotics.Gates.Gate_OR
         public static implicit operator Port< DsspDefaultLookup >(Gate_OROperations portSet)   
         { 
             if (portSet == null) return null;
-            return (Port< DsspDefaultLookup >)(object)portSet[ typeof( DsspDefaultLookup ) ]; 
+            return (Port<DsspDefaultLookup>)portSet[typeof(DsspDefaultLookup)];
         }
         public void Post(DsspDefaultLookup  msg)   { base.PostUnknownType(msg); }
         
         public static implicit operator Port< DsspDefaultDrop >(Gate_OROperations portSet)   
         { 
             if (portSet == null) return null;
-            return (Port< DsspDefaultDrop >)(object)portSet[ typeof( DsspDefaultDrop ) ]; 
+            return (Port<DsspDefaultDrop>)portSet[typeof(DsspDefaultDrop)];
         }
         public void Post(DsspDefaultDrop  msg)   { base.PostUnknownType(msg); }
         public static implicit operator Port<Get>(Gate_OROperations portSet) { if (portSet == null) return null; return (Port<Get>)portSet[typeof(Get)]; }
@@ -249,7 +249,7 @@ namespace Robotics.Gates.Gate_OR
             
             protected void FaultHandler(Fault fault, string msg)
             {
-                _service.LogError((XmlQualifiedName)null, msg, fault);
+                _service.LogError(null, msg, fault);
             }
             
             protected static string Stringize(object obj)
