@@ -221,9 +221,8 @@ public class Gate_ANDOperations:PortSet<DsspDefaultLookup, DsspDefaultDrop, Http
     
     public virtual DsspResponsePort<SubscribeResponseType> Subscribe(Microsoft.Ccr.Core.IPort notificationPort)
     {
-        SubscribeRequestType body = new SubscribeRequestType();
         Subscribe op = new Subscribe();
-        op.Body = ((body != null) ? body : new SubscribeRequestType());
+        op.Body = new SubscribeRequestType();
         op.NotificationPort = notificationPort;
         this.Post(op);
         return op.ResponsePort;

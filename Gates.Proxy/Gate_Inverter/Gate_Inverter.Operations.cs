@@ -129,7 +129,7 @@ namespace Robotics.Gates.Gate_Inverter.Proxy {
         
         public virtual global::Microsoft.Ccr.Core.PortSet<global::Microsoft.Dss.ServiceModel.Dssp.LookupResponse, global::W3C.Soap.Fault> DsspDefaultLookup(global::Microsoft.Dss.ServiceModel.Dssp.LookupRequestType body) {
             global::Microsoft.Dss.ServiceModel.Dssp.DsspDefaultLookup op = new global::Microsoft.Dss.ServiceModel.Dssp.DsspDefaultLookup();
-            ((global::Microsoft.Dss.ServiceModel.Dssp.DsspOperation<global::Microsoft.Dss.ServiceModel.Dssp.LookupRequestType, global::Microsoft.Ccr.Core.PortSet<global::Microsoft.Dss.ServiceModel.Dssp.LookupResponse, global::W3C.Soap.Fault>>)(op)).Body = body != null ? body : new global::Microsoft.Dss.ServiceModel.Dssp.LookupRequestType();
+            op.Body = body != null ? body : new global::Microsoft.Dss.ServiceModel.Dssp.LookupRequestType();
             Post(op);
             return op.ResponsePort;
         }
@@ -146,7 +146,7 @@ namespace Robotics.Gates.Gate_Inverter.Proxy {
         
         public virtual global::Microsoft.Ccr.Core.PortSet<global::Microsoft.Dss.ServiceModel.Dssp.DefaultDropResponseType, global::W3C.Soap.Fault> DsspDefaultDrop(global::Microsoft.Dss.ServiceModel.Dssp.DropRequestType body) {
             global::Microsoft.Dss.ServiceModel.Dssp.DsspDefaultDrop op = new global::Microsoft.Dss.ServiceModel.Dssp.DsspDefaultDrop();
-            ((global::Microsoft.Dss.ServiceModel.Dssp.DsspOperation<global::Microsoft.Dss.ServiceModel.Dssp.DropRequestType, global::Microsoft.Ccr.Core.PortSet<global::Microsoft.Dss.ServiceModel.Dssp.DefaultDropResponseType, global::W3C.Soap.Fault>>)(op)).Body = body != null ? body : new global::Microsoft.Dss.ServiceModel.Dssp.DropRequestType();
+            op.Body = body != null ? body : new global::Microsoft.Dss.ServiceModel.Dssp.DropRequestType();
             Post(op);
             return op.ResponsePort;
         }
@@ -163,7 +163,7 @@ namespace Robotics.Gates.Gate_Inverter.Proxy {
         
         public virtual global::Microsoft.Ccr.Core.PortSet<global::Microsoft.Dss.Core.DsspHttp.HttpResponseType, global::W3C.Soap.Fault> HttpGet(global::Microsoft.Dss.Core.DsspHttp.HttpGetRequestType body) {
             global::Microsoft.Dss.Core.DsspHttp.HttpGet op = new global::Microsoft.Dss.Core.DsspHttp.HttpGet();
-            ((global::Microsoft.Dss.ServiceModel.Dssp.DsspOperation<global::Microsoft.Dss.Core.DsspHttp.HttpGetRequestType, global::Microsoft.Ccr.Core.PortSet<global::Microsoft.Dss.Core.DsspHttp.HttpResponseType, global::W3C.Soap.Fault>>)(op)).Body = body != null ? body : new global::Microsoft.Dss.Core.DsspHttp.HttpGetRequestType();
+            op.Body = body != null ? body : new global::Microsoft.Dss.Core.DsspHttp.HttpGetRequestType();
             Post(op);
             return op.ResponsePort;
         }
@@ -180,7 +180,7 @@ namespace Robotics.Gates.Gate_Inverter.Proxy {
         
         public virtual global::Microsoft.Dss.ServiceModel.Dssp.DsspResponsePort<global::Robotics.Gates.Gate_Inverter.Proxy.invertResponse> invert(global::Robotics.Gates.Gate_Inverter.Proxy.invertRequest body) {
             global::Robotics.Gates.Gate_Inverter.Proxy.invert op = new global::Robotics.Gates.Gate_Inverter.Proxy.invert();
-            ((global::Microsoft.Dss.ServiceModel.Dssp.DsspOperation<global::Robotics.Gates.Gate_Inverter.Proxy.invertRequest, global::Microsoft.Dss.ServiceModel.Dssp.DsspResponsePort<global::Robotics.Gates.Gate_Inverter.Proxy.invertResponse>>)(op)).Body = body != null ? body : new global::Robotics.Gates.Gate_Inverter.Proxy.invertRequest();
+            op.Body = body != null ? body : new global::Robotics.Gates.Gate_Inverter.Proxy.invertRequest();
             Post(op);
             return op.ResponsePort;
         }
@@ -197,7 +197,7 @@ namespace Robotics.Gates.Gate_Inverter.Proxy {
         
         public virtual global::Microsoft.Dss.ServiceModel.Dssp.DsspResponsePort<Gate_InverterState> Get(global::Microsoft.Dss.ServiceModel.Dssp.GetRequestType body) {
             global::Robotics.Gates.Gate_Inverter.Proxy.Get op = new global::Robotics.Gates.Gate_Inverter.Proxy.Get();
-            ((global::Microsoft.Dss.ServiceModel.Dssp.DsspOperation<global::Microsoft.Dss.ServiceModel.Dssp.GetRequestType, global::Microsoft.Dss.ServiceModel.Dssp.DsspResponsePort<Gate_InverterState>>)(op)).Body = body != null ? body : new global::Microsoft.Dss.ServiceModel.Dssp.GetRequestType();
+            op.Body = body != null ? body : new global::Microsoft.Dss.ServiceModel.Dssp.GetRequestType();
             Post(op);
             return op.ResponsePort;
         }
@@ -214,7 +214,7 @@ namespace Robotics.Gates.Gate_Inverter.Proxy {
         
         public virtual global::Microsoft.Dss.ServiceModel.Dssp.DsspResponsePort<global::Microsoft.Dss.ServiceModel.Dssp.DefaultReplaceResponseType> Replace(Gate_InverterState body) {
             Robotics.Gates.Gate_Inverter.Proxy.Replace op = new Robotics.Gates.Gate_Inverter.Proxy.Replace();
-            ((global::Microsoft.Dss.ServiceModel.Dssp.DsspOperation<Gate_InverterState, global::Microsoft.Dss.ServiceModel.Dssp.DsspResponsePort<global::Microsoft.Dss.ServiceModel.Dssp.DefaultReplaceResponseType>>)(op)).Body = body != null ? body : new Gate_InverterState();
+            op.Body = body != null ? body : new Gate_InverterState();
             Post(op);
             return op.ResponsePort;
         }
@@ -224,7 +224,7 @@ namespace Robotics.Gates.Gate_Inverter.Proxy {
         /// </summary>
         public virtual global::Microsoft.Dss.ServiceModel.Dssp.DsspResponsePort<global::Microsoft.Dss.ServiceModel.Dssp.SubscribeResponseType> Subscribe(global::Microsoft.Ccr.Core.IPort notificationPort) {
             global::Robotics.Gates.Gate_Inverter.Proxy.Subscribe op = new Robotics.Gates.Gate_Inverter.Proxy.Subscribe();
-            ((global::Microsoft.Dss.ServiceModel.Dssp.DsspOperation<global::Microsoft.Dss.ServiceModel.Dssp.SubscribeRequestType, global::Microsoft.Dss.ServiceModel.Dssp.DsspResponsePort<global::Microsoft.Dss.ServiceModel.Dssp.SubscribeResponseType>>)(op)).Body = new Microsoft.Dss.ServiceModel.Dssp.SubscribeRequestType();
+            op.Body = new Microsoft.Dss.ServiceModel.Dssp.SubscribeRequestType();
             op.NotificationPort = notificationPort;
             Post(op);
             return op.ResponsePort;
@@ -232,7 +232,7 @@ namespace Robotics.Gates.Gate_Inverter.Proxy {
         
         public virtual global::Microsoft.Dss.ServiceModel.Dssp.DsspResponsePort<global::Microsoft.Dss.ServiceModel.Dssp.SubscribeResponseType> Subscribe(global::Microsoft.Dss.ServiceModel.Dssp.SubscribeRequestType body, global::Microsoft.Ccr.Core.IPort notificationPort) {
             global::Robotics.Gates.Gate_Inverter.Proxy.Subscribe op = new Robotics.Gates.Gate_Inverter.Proxy.Subscribe();
-            ((global::Microsoft.Dss.ServiceModel.Dssp.DsspOperation<global::Microsoft.Dss.ServiceModel.Dssp.SubscribeRequestType, global::Microsoft.Dss.ServiceModel.Dssp.DsspResponsePort<global::Microsoft.Dss.ServiceModel.Dssp.SubscribeResponseType>>)(op)).Body = body != null ? body : new global::Microsoft.Dss.ServiceModel.Dssp.SubscribeRequestType();
+            op.Body = body != null ? body : new global::Microsoft.Dss.ServiceModel.Dssp.SubscribeRequestType();
             op.NotificationPort = notificationPort;
             Post(op);
             return op.ResponsePort;

@@ -53,7 +53,7 @@ public class Gate_InverterState : ICloneable, IDssSerializable
     
     public virtual object Clone()
     {
-        return this as object;
+        return this;
     }
     
     public virtual void Serialize(System.IO.BinaryWriter writer)
@@ -62,7 +62,7 @@ public class Gate_InverterState : ICloneable, IDssSerializable
     
     public virtual object Deserialize(System.IO.BinaryReader reader)
     {
-        return this as object;
+        return this;
     }
 }
 
