@@ -28,23 +28,21 @@ namespace Robotics.Gates.Gate_XOR.Proxy
         public const String Identifier = "http://schemas.tempuri.org/2007/10/gates/gate_xor.html";
 
         /// <summary>
-        /// ServiceModel - XmlSerializer compatible ServiceInfoType
+        /// Service model
         /// </summary>
         public static List<ServiceSummary> ServiceModel()
         {
             ServiceSummaryLoader serviceHelper = new ServiceSummaryLoader();
 
-            List<ServiceSummary> serviceSummaries = serviceHelper.GetServiceSummaries(typeof(Contract).Assembly);
-
-            return serviceSummaries;
+            return serviceHelper.GetServiceSummaries(typeof(Contract).Assembly);
         }
 
         /// <summary>
-        /// Create a Gate_XOR Service by posting Subscribe to the partners supplied
+        /// Create a Gate_XOR service with the partners supplied
         /// </summary>
         public static DsspResponsePort<CreateResponse> CreateService(ConstructorPort contructorServicePort, params PartnerType[] partners)
         {
-            DsspResponsePort<CreateResponse> CreateServiceSuccess = new DsspResponsePort<CreateResponse>(); 
+            DsspResponsePort<CreateResponse> createResponsePort = new DsspResponsePort<CreateResponse>(); 
 
             ServiceInfoType creationInfo = new ServiceInfoType(
                 Identifier, 
@@ -57,10 +55,10 @@ namespace Robotics.Gates.Gate_XOR.Proxy
             
             Create create = new Create(
                 creationInfo, 
-                CreateServiceSuccess);
+                createResponsePort);
             contructorServicePort.Post(create); 
 
-            return CreateServiceSuccess; 
+            return createResponsePort; 
         }
 
         /// <summary>
