@@ -3,7 +3,6 @@ using System;
 using System.Xml.Serialization;
 using Microsoft.Dss.Core;
 using Microsoft.Dss.ServiceModel.Dssp;
-using Microsoft.Dss.Core.DsspHttp;
 using Microsoft.Dss.Core.Attributes;
 using W3C.Soap;
 using Microsoft.Dss.Services.ContractModel;
